@@ -14,7 +14,7 @@ public class EventPrinter : UnityEngine.MonoBehaviour
 
 public static class Program
 {
-    public static T Widget<T>() where T : UnityEngine.Component, new() => new UnityEngine.GameObject(typeof(T).Name).AddComponent<T>();
+    public static T Widget<T>() where T : UnityEngine.Component, new() => new UnityEngine.GameObject().AddComponent<T>();
 
     public static M_DailyActivityItem Build()
     {

@@ -11,7 +11,7 @@ public class NotificationCenter : MonoBehaviour
     {
         if(defaultCenter == null)
         {
-            defaultCenter = new GameObject("NotificationCenter").AddComponent<NotificationCenter>();
+            defaultCenter = new GameObject().AddComponent<NotificationCenter>();
         }
         return defaultCenter;
     }

@@ -5,9 +5,8 @@ namespace UnityEngine
 
     public class Transform { public Vector3 localEulerAngles; }
 
-    public class GameObject(string name)
+    public class GameObject
     {
-        public string name = name;
         public bool active = true;
         public Transform transform = new Transform();
         public T AddComponent<T>() where T : Component, new() { T c = new T(); c.gameObject = this; return c; }
