@@ -5,6 +5,8 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
     public NotificationCenter Msger;
     string id;
     int status = 0;
+    int iconWidth = 0;
+    int iconHeight = 0;
 
     public M_DailyActivityItem()
     {
@@ -114,13 +116,28 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // Adding an empty string turns the field into a string, so a null field gives an empty
         // sprite name.
         string spriteName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(param, "Head"), string.Empty);
-        // This one sprite is resized and turned 90 degrees. Nothing resets the size or rotation,
-        // so a reused item keeps them for later sprites.
+        // This one sprite is resized and turned 90 degrees; others get the first size back, unturned.
+        if((0 == iconWidth))
+        {
+            {
+                iconWidth = Viewer.ItemBgIcon.width;
+                iconHeight = Viewer.ItemBgIcon.height;
+            }
+        }
+
         if((spriteName == "mei_0006_boss3"))
         {
             {
                 Viewer.ItemBgIcon.SetDimensions(158, 584);
                 Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 90f);
+            }
+        }
+
+        else
+        {
+            {
+                Viewer.ItemBgIcon.SetDimensions(iconWidth, iconHeight);
+                Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
             }
         }
 

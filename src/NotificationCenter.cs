@@ -4,8 +4,8 @@ using UnityEngine;
 public class NotificationCenter : MonoBehaviour
 {
     static NotificationCenter defaultCenter;
-    Dictionary<string, List<Component>> observers = new Dictionary<string, List<Component>>();
-    Queue<System.Action> posted = new Queue<System.Action>();
+    Dictionary<string, List<Component>> observers = new();
+    Queue<System.Action> posted = new();
 
     public static NotificationCenter DefaultCenter()
     {

@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         public bool active = true;
         public Transform transform = new Transform();
-        public T AddComponent<T>() where T : Component, new() { T c = new T(); c.gameObject = this; return c; }
+        public T AddComponent<T>() where T : Component, new() => new T { gameObject = this };
     }
 
     public class Component

@@ -11,12 +11,16 @@ public class JobTests
     [Fact]
     public void ShowsAnActivity()
     {
-        V_DailyActivityItem v = Show(Program.Build(), "Status=0", "Auto=false", "Type=2", "Head=mei_0006_boss3", "Time=10:00",
+        M_DailyActivityItem model = Program.Build();
+        UISprite icon = model.Viewer.ItemBgIcon;
+        icon.SetDimensions(584, 158);
+        V_DailyActivityItem v = Show(model, "Status=0", "Auto=false", "Type=2", "Head=mei_0006_boss3", "Time=10:00",
             "RewardIntro=gold", "Id=huodong:7", "StartTime=12:00", "EndTime=14:00");
-        UISprite icon = v.ItemBgIcon;
         Assert.Equal((true, false, "参加", "正在进行中...", "每天  12:00-14:00", "gold"),
             (v.JoinClickEvent.gameObject.active, v.NotInTimeObj.active, v.BtnText.text, v.StatusDes.text, v.ActivityTimeDes.text, v.RewardIntro.text));
         Assert.Equal(("mei_0006_boss3", 158, 584, 90f), (icon.spriteName, icon.width, icon.height, icon.transform.localEulerAngles.z));
+        Show(model, "Head=mei_0001", "Id=huodong:3", "Time=10:00");
+        Assert.Equal((584, 158, 0f, "10:00"), (icon.width, icon.height, icon.transform.localEulerAngles.z, v.ActivityTimeDes.text));
     }
 
     [Fact]
@@ -58,12 +62,5 @@ public class JobTests
         Assert.Equal("挑战", Show(model, "Type=0").BtnText.text);
         Assert.Equal("领取", Show(model, "Type=1").BtnText.text);
         Assert.Equal("领取", Show(model, "Type=7").BtnText.text);
-    }
-
-    [Fact]
-    public void OnlyDailyIdsShowTheDailyRange()
-    {
-        Assert.Equal("每天  12:00-14:00", Show(Program.Build(), "Id=huodong:12", "StartTime=12:00", "EndTime=14:00").ActivityTimeDes.text);
-        Assert.Equal("10:00", Show(Program.Build(), "Id=huodong:3", "Time=10:00").ActivityTimeDes.text);
     }
 }
