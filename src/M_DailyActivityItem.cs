@@ -27,11 +27,10 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
 
     public virtual void on_click(MVCPassObject v)
     {
-        M_DailyActivityItem _ = this;
         if(("JoinClick" == v.name))
         {
             {
-                _.sendMessage(_.id, "Activity", "UIActivity", "Join");
+                sendMessage(id, "Activity", "UIActivity", "Join");
             }
         }
     }
