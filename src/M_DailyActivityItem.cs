@@ -44,7 +44,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // 0 shows the button. Any other value leaves the previous button and panel state
         // untouched.
         status = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(param, "Status"));
-        bool annoucement = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(param, "Auto"));
+        bool autoJoined = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(param, "Auto"));
         if((-1 == status))
         {
             {
@@ -61,7 +61,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
                 {
                     Viewer.JoinClickEvent.gameObject.active = true;
                     Viewer.NotInTimeObj.active = false;
-                    if(annoucement)
+                    if(autoJoined)
                     {
                         {
                             Viewer.StatusDes.text = "已自动参加";
