@@ -27,7 +27,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
 
     public virtual void on_click(MVCPassObject v)
     {
-        if(("JoinClick" == v.name))
+        if("JoinClick" == v.name)
         {
             {
                 sendMessage(id, "Activity", "UIActivity", "Join");
@@ -45,7 +45,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // untouched.
         status = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(param, "Status"));
         bool autoJoined = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(param, "Auto"));
-        if((-1 == status))
+        if(-1 == status)
         {
             {
                 Viewer.JoinClickEvent.gameObject.active = false;
@@ -56,7 +56,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
 
         else
         {
-            if((0 == status))
+            if(0 == status)
             {
                 {
                     Viewer.JoinClickEvent.gameObject.active = true;
@@ -79,7 +79,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
 
             else
             {
-                if((1 == status))
+                if(1 == status)
                 {
                     {
                         Viewer.JoinClickEvent.gameObject.active = false;
@@ -116,7 +116,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // sprite name.
         string spriteName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(param, "Head"), string.Empty);
         // This one sprite is resized and turned 90 degrees; others get the first size back, unturned.
-        if((0 == iconWidth))
+        if(0 == iconWidth)
         {
             {
                 iconWidth = Viewer.ItemBgIcon.width;
@@ -124,7 +124,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
             }
         }
 
-        if((spriteName == "mei_0006_boss3"))
+        if(spriteName == "mei_0006_boss3")
         {
             {
                 Viewer.ItemBgIcon.SetDimensions(158, 584);
@@ -147,7 +147,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         id = AsString(Reflect.field(param, "Id"));
         // These two ids overwrite the time text set above with a daily range built from StartTime
         // and EndTime.
-        if(((id == "huodong:7") || (id == "huodong:12")))
+        if(id == "huodong:7" || id == "huodong:12")
         {
             {
                 Viewer.ActivityTimeDes.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("每天  ", Reflect.field(param, "StartTime")), "-"), Reflect.field(param, "EndTime"));
@@ -170,7 +170,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         {
             value = Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string));
         }
-        return ((string)(value));
+        return (string)value;
     }
 
     private void sendMessage(System.Object param, string node, string from, string thingsName)
