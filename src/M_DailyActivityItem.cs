@@ -29,9 +29,7 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
     {
         if("JoinClick" == v.name)
         {
-            {
-                sendMessage(id, "Activity", "UIActivity", "Join");
-            }
+            sendMessage(id, "Activity", "UIActivity", "Join");
         }
     }
 
@@ -47,45 +45,32 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         bool autoJoined = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(param, "Auto"));
         if(-1 == status)
         {
-            {
-                Viewer.JoinClickEvent.gameObject.active = false;
-                Viewer.NotInTimeObj.active = true;
-                Viewer.NotInTime.text = "非活动时间";
-            }
+            Viewer.JoinClickEvent.gameObject.active = false;
+            Viewer.NotInTimeObj.active = true;
+            Viewer.NotInTime.text = "非活动时间";
         }
-
         else
         {
             if(0 == status)
             {
+                Viewer.JoinClickEvent.gameObject.active = true;
+                Viewer.NotInTimeObj.active = false;
+                if(autoJoined)
                 {
-                    Viewer.JoinClickEvent.gameObject.active = true;
-                    Viewer.NotInTimeObj.active = false;
-                    if(autoJoined)
-                    {
-                        {
-                            Viewer.StatusDes.text = "已自动参加";
-                        }
-                    }
-
-                    else
-                    {
-                        {
-                            Viewer.StatusDes.text = "正在进行中...";
-                        }
-                    }
+                    Viewer.StatusDes.text = "已自动参加";
+                }
+                else
+                {
+                    Viewer.StatusDes.text = "正在进行中...";
                 }
             }
-
             else
             {
                 if(1 == status)
                 {
-                    {
-                        Viewer.JoinClickEvent.gameObject.active = false;
-                        Viewer.NotInTimeObj.active = true;
-                        Viewer.NotInTime.text = "已结束";
-                    }
+                    Viewer.JoinClickEvent.gameObject.active = false;
+                    Viewer.NotInTimeObj.active = true;
+                    Viewer.NotInTime.text = "已结束";
                 }
             }
         }
@@ -118,26 +103,19 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // This one sprite is resized and turned 90 degrees; others get the first size back, unturned.
         if(0 == iconWidth)
         {
-            {
-                iconWidth = Viewer.ItemBgIcon.width;
-                iconHeight = Viewer.ItemBgIcon.height;
-            }
+            iconWidth = Viewer.ItemBgIcon.width;
+            iconHeight = Viewer.ItemBgIcon.height;
         }
 
         if(spriteName == "mei_0006_boss3")
         {
-            {
-                Viewer.ItemBgIcon.SetDimensions(158, 584);
-                Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 90f);
-            }
+            Viewer.ItemBgIcon.SetDimensions(158, 584);
+            Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 90f);
         }
-
         else
         {
-            {
-                Viewer.ItemBgIcon.SetDimensions(iconWidth, iconHeight);
-                Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
-            }
+            Viewer.ItemBgIcon.SetDimensions(iconWidth, iconHeight);
+            Viewer.ItemBgIcon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
         }
 
         Viewer.ItemBgIcon.spriteName = spriteName;
@@ -149,16 +127,11 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
         // and EndTime.
         if(id == "huodong:7" || id == "huodong:12")
         {
-            {
-                Viewer.ActivityTimeDes.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("每天  ", Reflect.field(param, "StartTime")), "-"), Reflect.field(param, "EndTime"));
-            }
+            Viewer.ActivityTimeDes.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("每天  ", Reflect.field(param, "StartTime")), "-"), Reflect.field(param, "EndTime"));
         }
-
         else
         {
-            {
-                Viewer.ActivityTimeDes.text = AsString(Reflect.field(param, "Time"));
-            }
+            Viewer.ActivityTimeDes.text = AsString(Reflect.field(param, "Time"));
         }
     }
 
