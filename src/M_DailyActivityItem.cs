@@ -49,30 +49,24 @@ public class M_DailyActivityItem : UnityEngine.MonoBehaviour
             Viewer.NotInTimeObj.active = true;
             Viewer.NotInTime.text = "非活动时间";
         }
-        else
+        else if(0 == status)
         {
-            if(0 == status)
+            Viewer.JoinClickEvent.gameObject.active = true;
+            Viewer.NotInTimeObj.active = false;
+            if(autoJoined)
             {
-                Viewer.JoinClickEvent.gameObject.active = true;
-                Viewer.NotInTimeObj.active = false;
-                if(autoJoined)
-                {
-                    Viewer.StatusDes.text = "已自动参加";
-                }
-                else
-                {
-                    Viewer.StatusDes.text = "正在进行中...";
-                }
+                Viewer.StatusDes.text = "已自动参加";
             }
             else
             {
-                if(1 == status)
-                {
-                    Viewer.JoinClickEvent.gameObject.active = false;
-                    Viewer.NotInTimeObj.active = true;
-                    Viewer.NotInTime.text = "已结束";
-                }
+                Viewer.StatusDes.text = "正在进行中...";
             }
+        }
+        else if(1 == status)
+        {
+            Viewer.JoinClickEvent.gameObject.active = false;
+            Viewer.NotInTimeObj.active = true;
+            Viewer.NotInTime.text = "已结束";
         }
 
         int activityType = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(param, "Type"));
